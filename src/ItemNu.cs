@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds one undressing step.
+/// </summary>
+public class ItemNu : Item {
+
+	protected override void CollectedByPlayer(Isiatama isi){
+		isi.Nugeru ();
+	}
+}
