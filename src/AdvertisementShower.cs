@@ -1,7 +1,9 @@
 using UnityEngine;
+using NendUnityPlugin.AD;
 
 /// <summary>
-/// Holds per-platform ad keys set in the Inspector; nothing in this class reads them.
+/// Holds per-platform ad keys set in the Inspector and loads the interstitial with the pair of the
+/// platform it is built for.
 /// </summary>
 public class AdvertisementShower : MonoBehaviour {
 
@@ -13,7 +15,11 @@ public class AdvertisementShower : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+#if UNITY_IPHONE
+		NendAdInterstitial.Instance.Load (iOSAPIKey, iOSSpotID);
+#else
+		NendAdInterstitial.Instance.Load (androidAPIKey, androidSpotID);
+#endif
 	}
 	
 	// Update is called once per frame
@@ -23,9 +29,9 @@ public class AdvertisementShower : MonoBehaviour {
 
 
 	/// <summary>
-	/// Called from the title-return flow; currently does nothing.
+	/// Called from the title-return flow; shows the loaded interstitial.
 	/// </summary>
 	public static void ShowInterstitialAdvertisement(){
-	
+		NendAdInterstitial.Instance.Show ();
 	}
 }
