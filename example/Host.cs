@@ -18,7 +18,6 @@ public static class Host {
 		Engine.onLoad = scene => Console.WriteLine ("scene " + scene);
 		Engine.Load (args.Length > 0 ? args [0] : "title");
 		Console.WriteLine (usage);
-		Show ();
 		string line;
 		while ((line = Console.ReadLine ()) != null && line.Trim () != "quit") {
 			if (!Run (line))

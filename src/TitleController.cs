@@ -31,10 +31,10 @@ public class TitleController : MonoBehaviour {
             // from the previous scene is ignored.
             _is_touch_valid = true;
         }
-        else if (Input.GetMouseButton(0))
+        else if (Input.GetMouseButton(0) && _is_touch_valid)
         {
             // A long touch fires while the button is still held, so the mode switch needs no
-            // release.
+            // release; a hold carried over from the previous scene does not count.
             if (Time.time - _click_time >= longTouchTime)
             {
                 is_long_touch = true;

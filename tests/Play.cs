@@ -14,11 +14,23 @@ public abstract class Play {
 	}
 
 	protected static void Load (string scene, params (string, int)[] prefs) {
+		Engine.Quit ();
 		Engine.PrefsFile = Path.Combine (Path.GetTempPath (), Guid.NewGuid () + ".txt");
 		foreach (var (key, value) in prefs)
 			PlayerPrefs.SetInt (key, value);
 		UnityEngine.Random.InitState (1);
 		Engine.Load (scene);
+	}
+
+	/// <summary>Stops the generator before its first frame, so that only the stones a test drops fall.</summary>
+	protected static StoneGenerator Quiet () {
+		var generator = Find<StoneGenerator> ();
+		generator.enabled = false;
+		return generator;
+	}
+
+	protected static GameObject Prefab (string name) {
+		return Find<StoneGenerator> ().items.First (i => i.name == name);
 	}
 
 	protected static void Run (params string[] commands) {

@@ -107,7 +107,7 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// A Rigidbody2D falls while no collider of its own touches a solid one, rests while one does, and
+	/// A Rigidbody2D falls while no collider of its own stands on a solid one, rests while one does, and
 	/// is lifted onto a lower solid it overlaps. First touches send OnCollisionEnter2D, leaving a trigger
 	/// sends OnTriggerExit2D, to each collider's object and to the object of its Rigidbody2D.
 	/// </summary>
@@ -138,7 +138,7 @@ namespace UnityEngine {
 						float bottom = c.transform.position.y - c.Half.y, top = s.transform.position.y + s.Half.y;
 						if (gx < 0 && gy < 0 && s.transform.position.y < c.transform.position.y)
 							lift = Math.Max (lift, top - bottom);
-						touch |= gx <= epsilon && gy <= epsilon;
+						touch |= gx < 0 && Math.Abs (bottom - top) <= epsilon;
 						if (gx < 0 && bottom >= top - epsilon)
 							drop = Math.Min (drop, Math.Max (0, bottom - top));
 					}
