@@ -7,7 +7,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// <summary>Loads a scene as the host builds it, with fresh PlayerPrefs, and plays typed commands.</summary>
+/// <summary>Loads a scene as the host builds it, at time 0 with fresh PlayerPrefs, and plays typed commands.</summary>
 public abstract class Play {
 	static Play () {
 		Scenes.Register ();
@@ -19,6 +19,7 @@ public abstract class Play {
 		foreach (var (key, value) in prefs)
 			PlayerPrefs.SetInt (key, value);
 		UnityEngine.Random.InitState (1);
+		Engine.frame = 0;
 		Engine.Load (scene);
 	}
 

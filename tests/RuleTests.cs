@@ -19,9 +19,9 @@ public class RuleTests : Play {
 		generator.stoneFever = 1;
 		Assert.Equal (0, generator.itemFever);
 		generator.enabled = true;
-		// One every 12 frames from the first: frames 1, 13 and 25, then items at 37 and 49.
+		// One every 12 frames: stones at frames 12 and 24, then items at 36 and 48.
 		Run ("wait 30");
-		Assert.Equal (3, Spawned ("Stone"));
+		Assert.Equal (2, Spawned ("Stone"));
 		Assert.Equal (0, Spawned ("Item"));
 		generator.itemFever = 1;
 		Assert.Equal (0, generator.stoneFever);
