@@ -108,7 +108,7 @@ namespace UnityEngine {
 
 	/// <summary>
 	/// A Rigidbody2D falls while no collider of its own stands on a solid one, rests while one does, and
-	/// is lifted onto a lower solid it overlaps. First touches send OnCollisionEnter2D, leaving a trigger
+	/// is lifted onto a lower solid that it overlaps less deeply in height than in width. First touches send OnCollisionEnter2D, leaving a trigger
 	/// sends OnTriggerExit2D, to each collider's object and to the object of its Rigidbody2D.
 	/// </summary>
 	static class Physics2D {
@@ -136,7 +136,7 @@ namespace UnityEngine {
 					foreach (var s in solid.Where (s => _body [s] != rb)) {
 						var (gx, gy) = Gaps (c, s);
 						float bottom = c.transform.position.y - c.Half.y, top = s.transform.position.y + s.Half.y;
-						if (gx < 0 && gy < 0 && s.transform.position.y < c.transform.position.y)
+						if (gx < gy && gy < 0 && s.transform.position.y < c.transform.position.y)
 							lift = Math.Max (lift, top - bottom);
 						touch |= gx < 0 && Math.Abs (bottom - top) <= epsilon;
 						if (gx < 0 && bottom >= top - epsilon)
