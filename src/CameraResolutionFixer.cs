@@ -31,7 +31,7 @@ public class CameraResolutionFixer : MonoBehaviour {
         // and centred.
         if (1.0f > scale) {
             _camera.rect = new Rect(0.0f, (1.0f - scale) / 2.0f, 1.0f, scale);
-            _camera.orthographicSize = Screen.width / 2.0f;
+            _camera.orthographicSize = Screen.height * scale / 2.0f;
         } else {
             // Inverted to keep the width within 0..1; e.g. a 4:3 target on 16:9 gives width 0.75,
             // offset 0.125.

@@ -151,6 +151,9 @@ public class GameController : MonoBehaviour {
 	/// High score is saved here, so it persists only when the scene is torn down.
 	/// </summary>
 	void OnDestroy(){
+		// A duplicate destroyed in Awake leaves the surviving instance's game and score alone.
+		if (instance != this)
+			return;
 		_isGaming = false;
 		instance = null;
 		PlayerPrefs.SetInt (uraFlag ? "low_score" : "high_score", _highScore);

@@ -22,7 +22,8 @@ public class GameOverPanel : MonoBehaviour {
 	}
 
 	void OnDestroy(){
-		instance = null;
+		if (instance == this)
+			instance = null;
 	}
 
 

@@ -3,7 +3,7 @@ using UnityEngine;
 [RequireComponent(typeof(Sprite))]
 public class Isiatama : Player {
 
-	private Sprite sprite;
+	private SpriteRenderer sprite;
 
 	public Head head;
 	public Body body;
@@ -28,7 +28,7 @@ public class Isiatama : Player {
 	AudioSource walkSound;
 
 	void Awake () {
-		sprite = GetComponent<Sprite> ();
+		sprite = GetComponent<SpriteRenderer> ();
 		head = GetComponentInChildren<Head> ();
 		body = GetComponentInChildren<Body> ();
 

@@ -24,7 +24,8 @@ public class ItemEffect : MonoBehaviour {
 	}
 
 	void OnDestroy(){
-		instance = null;
+		if (instance == this)
+			instance = null;
 	}
 
 	// Use this for initialization

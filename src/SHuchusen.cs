@@ -19,7 +19,8 @@ public class SHuchusen : MonoBehaviour {
 	}
 
 	void OnDestroy(){
-		instance = null;
+		if (instance == this)
+			instance = null;
 	}
 
 

@@ -24,7 +24,8 @@ public class SoundManager : MonoBehaviour {
 
 	
 	void OnDestroy(){
-		instance = null;
+		if (instance == this)
+			instance = null;
 	}
 
 	public float Play(int idx, float pitch = 1.0f){

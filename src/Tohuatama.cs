@@ -5,13 +5,13 @@ public class Tohuatama : Player {
 	public ItemEffect itemEffect;
 	public Head head;
 	public Body body;
-	private Sprite sprite;
+	private SpriteRenderer sprite;
 	private Animator _headAnim;
 	private Animator _bodyAnim;
 	private AudioSource walkSound;
 
 	void Awake () {
-		sprite = GetComponent<Sprite> ();
+		sprite = GetComponent<SpriteRenderer> ();
 		head = GetComponentInChildren <Head> ();
 		body = GetComponentInChildren <Body> ();
 		_headAnim = head.gameObject.GetComponent<Animator> ();

@@ -32,7 +32,11 @@ public class JobTests : Play {
 		Run ("shift");
 		Assert.True (Find<TitleController> ().uraFlag);
 		Assert.Equal ("ロゥスコア　ー５６", Text ("HighScore"));
+		int loads = 0;
+		Engine.onLoad = scene => loads++;
 		Run ("hold 10 10 100");
+		Engine.onLoad = null;
+		Assert.Equal (1, loads);
 		Assert.False (Find<TitleController> ().uraFlag);
 		Assert.NotNull (GameObject.Find ("OmoteUraSign"));
 	}
@@ -190,6 +194,8 @@ public class JobTests : Play {
 		try {
 			Load ("main");
 			var generator = Quiet ();
+			// A second SoundManager goes as a duplicate and leaves the first one in place.
+			UnityEngine.Object.Instantiate (SoundManager.instance.gameObject, new Vector3 (), new Quaternion ());
 			Drop (generator.stone, 0, 0);
 			Run ("wait 60");
 			generator.enabled = true;
@@ -249,7 +255,7 @@ public class JobTests : Play {
 		}
 		Assert.Equal ("1 1 1 1 1.25 1.25 1.25 1.25 ", pulse);
 		try {
-			foreach (var (width, height, rect, size) in new[] { (640, 240, "0.25 0 0.5 1", 120), (320, 480, "0 0.25 1 0.5", 160) }) {
+			foreach (var (width, height, rect, size) in new[] { (640, 240, "0.25 0 0.5 1", 120), (320, 480, "0 0.25 1 0.5", 120) }) {
 				(Screen.width, Screen.height) = (width, height);
 				Load ("title");
 				Run ("wait 1");
