@@ -40,7 +40,7 @@ public class GameOverPanel : MonoBehaviour {
 		siinString.text = siin;
 		string scoreStr= score.ToString ();
 		// Digits are shown in full-width form to match the Japanese text.
-		scoreString.text = MyUtility.ConvertHalfWordNumberToHullWordNumber (scoreStr);
+		scoreString.text = MyUtility.ConvertHalfWordNumberToFullWordNumber (scoreStr);
 		shuchusen.gameObject.SetActive (true);
 	}
 

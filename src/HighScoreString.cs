@@ -17,9 +17,9 @@ public class HighScoreString : MonoBehaviour {
 	void Update () {
 		if (uraFlag) {
 			// Reverse mode labels the same value as the low score.
-			_text.text =  "ロウスコア　ー" + MyUtility.ConvertHalfWordNumberToHullWordNumber (GameController.highScore.ToString ());
+			_text.text =  "ロウスコア　ー" + MyUtility.ConvertHalfWordNumberToFullWordNumber (GameController.highScore.ToString ());
 		} else {
-			_text.text = "ハイスコア" + MyUtility.ConvertHalfWordNumberToHullWordNumber(GameController.highScore.ToString());
+			_text.text = "ハイスコア" + MyUtility.ConvertHalfWordNumberToFullWordNumber(GameController.highScore.ToString());
 		}
 	}
 }

@@ -172,12 +172,12 @@ public class Isiatama : Player {
 			return;
 
 		_head_released = true;
-		GameObject new_body = head.gameObject;
+		GameObject released_head = head.gameObject;
 		head.gameObject.transform.parent = null;
 		// A Rigidbody2D lets the detached head fall on its own.
 		head.gameObject.AddComponent<Rigidbody2D>();
-		head = new_body.GetComponent<Head> ();
-		_headAnim = new_body.GetComponent<Animator>();
+		head = released_head.GetComponent<Head> ();
+		_headAnim = released_head.GetComponent<Animator>();
 
 	}
 

@@ -7,7 +7,7 @@ class MyUtility{
 	/// Replaces ASCII digits with full-width digits; for example "120" becomes "１２０". Other
 	/// characters are unchanged.
 	/// </summary>
-	public static string ConvertHalfWordNumberToHullWordNumber(string str){
+	public static string ConvertHalfWordNumberToFullWordNumber(string str){
 		str = str.Replace ("0", "０");
 		str = str.Replace ("1", "１");
 		str = str.Replace ("2", "２");

@@ -9,15 +9,15 @@ public abstract class Player : MonoBehaviour {
 	};
 	
 	
-	private MoveDirection _move_dirction = MoveDirection.None;
+	private MoveDirection _move_direction = MoveDirection.None;
 
 	
 	public void SetMoveDirection(MoveDirection md){
-		_move_dirction = md;
+		_move_direction = md;
 	}
 	
 	public MoveDirection GetMoveDirection(){
-		return _move_dirction;
+		return _move_direction;
 	}
 
 	

@@ -16,10 +16,10 @@ public class ScoreString : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (uraFlag) {
-			_text.text =  "スコア　ー" + MyUtility.ConvertHalfWordNumberToHullWordNumber (GameController.score.ToString ());
+			_text.text =  "スコア　ー" + MyUtility.ConvertHalfWordNumberToFullWordNumber (GameController.score.ToString ());
 
 		} else {
-			_text.text = "スコア" + MyUtility.ConvertHalfWordNumberToHullWordNumber(GameController.score.ToString());
+			_text.text = "スコア" + MyUtility.ConvertHalfWordNumberToFullWordNumber(GameController.score.ToString());
 		}
 	}
 }

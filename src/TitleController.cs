@@ -11,12 +11,12 @@ public class TitleController : MonoBehaviour {
 	/// </summary>
 	private int state = 0;
     private float _click_time;
-    private bool _is_ura_raleased;
+    private bool _is_ura_released;
     private bool _is_touch_valid;
 
 	// Use this for initialization
 	void Start () {
-		_is_ura_raleased = (PlayerPrefs.GetInt ("ura_released", 0) > 0);
+		_is_ura_released = (PlayerPrefs.GetInt ("ura_released", 0) > 0);
 	}
 	
 	// Update is called once per frame
@@ -60,7 +60,7 @@ public class TitleController : MonoBehaviour {
 				Application.LoadLevelAdditive (uraFlag ? "tutorial_ura" : "tutorial");
 				state++;
 			} else if (Input.GetKeyDown (KeyCode.LeftShift) || Input.GetKeyDown (KeyCode.RightShift) || is_long_touch) {
-				if (_is_ura_raleased) {
+				if (_is_ura_released) {
 					// Loads the other title scene, toggling between the normal and alternate mode.
 					Application.LoadLevel (uraFlag ? "title" : "title_ura");
 				}
