@@ -21,10 +21,8 @@ public class CameraResolutionFixer : MonoBehaviour {
     }
 
     private void SetUpCamera () {
-        float targetWidth = width;
-        float targetHeight = height;
-        float targetAspect = targetWidth / targetHeight;
-        float windowAspect = (float)Screen.width / (float)Screen.height;
+        float targetAspect = width / height;
+        float windowAspect = (float)Screen.width / Screen.height;
         float scale = windowAspect / targetAspect;
 
         // Window narrower than target: bars above and below, with viewport height equal to scale

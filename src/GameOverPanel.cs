@@ -38,9 +38,8 @@ public class GameOverPanel : MonoBehaviour {
 	public void Show(string siin, int score, bool is_high_score){
 		gameObject.SetActive (true);
 		siinString.text = siin;
-		string scoreStr= score.ToString ();
 		// Digits are shown in full-width form to match the Japanese text.
-		scoreString.text = MyUtility.ConvertHalfWordNumberToFullWordNumber (scoreStr);
+		scoreString.text = MyUtility.ConvertHalfWordNumberToFullWordNumber (score.ToString ());
 		shuchusen.gameObject.SetActive (true);
 	}
 

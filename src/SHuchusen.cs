@@ -33,9 +33,9 @@ public class SHuchusen : MonoBehaviour {
 	void Update () {
 		// Switches between scale 1 and 1.25 every 4 frames.
 		if (_frameCounter / 4 % 2 == 0) {
-			transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+			transform.localScale = Vector3.one;
 		} else {
-			transform.localScale = new Vector3(1.0f, 1.0f, 1.0f) * 1.25f;
+			transform.localScale = Vector3.one * 1.25f;
 		}
 		++_frameCounter;
 	
