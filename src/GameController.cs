@@ -109,14 +109,14 @@ public class GameController : MonoBehaviour {
 	IEnumerator AudioEndToTitle(){
 		
 		//停止させ忘れ注意
-		float sl = SoundManager.instance.Play(0, uraFlag ? 0.5f : 1.0f);
+		float soundLength = SoundManager.instance.Play(0, uraFlag ? 0.5f : 1.0f);
 		
 		// Loads the title in the background but holds activation until the sound ends.
 		var asy = Application.LoadLevelAsync (uraFlag ? "title_ura" : "title");
 		asy.allowSceneActivation = false;
 		
-		// sl is the clip length divided by pitch; at pitch 0.5 a 1-second clip waits 2 seconds.
-		yield return new WaitForSeconds (sl);
+		// soundLength is the clip length divided by pitch; at pitch 0.5 a 1-second clip waits 2 seconds.
+		yield return new WaitForSeconds (soundLength);
 		
 		asy.allowSceneActivation = true;
 	}
